@@ -21,7 +21,7 @@ namespace c
 		/// <summary>
 		/// Returns null for every other assembly name.
 		/// </summary>
-		public static Assembly Resolver(Object __unnamed000, ResolveEventArgs args)
+		public static Assembly Resolver(Object sender, ResolveEventArgs args)
 		{
 			Assembly result = null;
 
