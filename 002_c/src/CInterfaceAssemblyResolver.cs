@@ -29,32 +29,32 @@ namespace c
 
         public static Assembly Resolver(object sender, System.ResolveEventArgs args)
         {
-            string tempString;
-            Assembly ass;
+            string assembly;
+            Assembly result;
 
-            ass = null;
+            result = null;
 
         	try
         	{
-                tempString = args.Name;
-                if ((tempString != null) && (tempString.Length != 0))
+                assembly = args.Name;
+                if ((assembly != null) && (assembly.Length != 0))
                 {
-                    tempString = tempString.Trim();
+                    assembly = assembly.Trim();
 
                     // A prefix match, so full display names with version and culture still match.
-                    if (String.Compare(tempString.ToLower(System.Globalization.CultureInfo.InvariantCulture), 0, "nationalinstruments.labview120", 0, "nationalinstruments.labview120".Length, true, System.Globalization.CultureInfo.InvariantCulture) == 0)
+                    if (String.Compare(assembly.ToLower(System.Globalization.CultureInfo.InvariantCulture), 0, "nationalinstruments.labview120", 0, "nationalinstruments.labview120".Length, true, System.Globalization.CultureInfo.InvariantCulture) == 0)
                     {
-                        ass = System.Reflection.Assembly.LoadFrom(m_path);
+                        result = System.Reflection.Assembly.LoadFrom(m_path);
                     }
                 }
         	}
         	catch (Exception)
             {
                 // Load failures become null rather than throwing out of the resolve handler.
-                ass = null;
+                result = null;
 			}
         
-            return ass;
+            return result;
         }
 
   }
